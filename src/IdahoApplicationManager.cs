@@ -2,7 +2,6 @@ using System;
 
 using Syrofen.Drawing;
 using Syrofen.Framework.Application;
-using Syrofen.Idaho.Forms;
 using System.Windows.Forms;
 using SyrofenParentFormUIModelBase = Syrofen.Framework.Windows.Forms.Application.SyrofenParentFormUIModelBase;
 
