@@ -134,6 +134,7 @@ namespace Syrofen.Idaho.AutoCAD
 
         public void ProductLayoutController_UpdateAllConnectionDecorations(int[] scenarioIds)
         {
+            ProductParentFormModel.LayoutController.UpdateAllConnectionDecorations(scenarioIds);
         }
 
 

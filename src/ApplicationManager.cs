@@ -632,8 +632,7 @@ namespace Syrofen.Idaho.AutoCAD
 		}
 		public bool ImportDatabase(string aFilename)
 		{
-			// Always returns true without reading the file.
-			return true;
+			return ImportDataBase(aFilename, true);
 		}
     }
 
