@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using Syrofen.Domain;
 using Syrofen.Framework.Application;
 using Syrofen.Idaho.AutoCAD.Host;
+using Syrofen.WaterProduct;
 using Syrofen.WaterProduct.Application;
 using Xunit;
 
@@ -22,6 +24,7 @@ namespace Syrofen.Idaho.AutoCAD.Tests
         {
             CallLog.Clear();
             Host = new CadHost();
+            CallLog.Lines.Clear();
         }
 
         protected IdahoApplicationManager Manager
@@ -34,14 +37,29 @@ namespace Syrofen.Idaho.AutoCAD.Tests
             get { return Host.Model.IdahoParentFormModel; }
         }
 
-        protected bool Execute(CmdId id)
+        protected bool Execute(long id)
         {
-            return Manager.ExecuteCommandById((long)id);
+            return Manager.ExecuteCommandById(id);
         }
 
         protected string ProjectPath(string name)
         {
             return Path.Combine(Path.GetTempPath(), name);
+        }
+
+        /// <summary>
+        /// Opens the project of that name in the temp folder, as the host does, and clears the log.
+        /// </summary>
+        protected WaterProductProject OpenProject(string name)
+        {
+            Manager.OpenProject(ProjectPath(name));
+            CallLog.Lines.Clear();
+            return (WaterProductProject)ParentFormModel.CurrentProject;
+        }
+
+        protected DomainDataSet DataSet(WaterProductProject project)
+        {
+            return (DomainDataSet)project.DomainDataSet;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using Syrofen.Framework.Support;
+using Syrofen.Idaho.ComClient;
 using Xunit;
 
 namespace Syrofen.Idaho.AutoCAD.Tests
@@ -11,10 +12,10 @@ namespace Syrofen.Idaho.AutoCAD.Tests
             Assert.Same(Manager, Host.Model.ComUserInterface);
             Assert.Same(Host.Model.PropertyGridProxy, Manager.propertygridProxy);
             Assert.Same(Host.Model.CombinationPumpCurveProxy, Manager.combinationPumpCurveProxy);
-            Assert.Equal(new[] { "DoLazyInitialization" }, TakeLog());
             Assert.NotNull(Manager.LayerControl);
 
             Manager.Start(Host.Model);
+            Assert.Equal(new[] { "DoLazyInitialization" }, TakeLog());
             ParentFormModel.ShowDockingManagerRequestedEventChannel.NotifyShowDockingManagerRequested(DockingManagerType.ProjectManagerDockingManager);
             Assert.Equal(new[] { "ShowDockingWindow ProjectManagerDockingManager" }, Host.Events.Calls);
 
@@ -28,18 +29,17 @@ namespace Syrofen.Idaho.AutoCAD.Tests
         [Fact]
         public void UndoAndRedoStepOnlyWhenThereIsAStep()
         {
-            Manager.OpenProject(ProjectPath("undo.wtg"));
-            Assert.False(Execute(CmdId.kUndoingIn));
-            Assert.False(Execute(CmdId.kRedoIn));
-            TakeLog();
+            OpenProject("undo.wtg");
+            Assert.False(Execute((long)onlyCommands.UNDO));
+            Assert.False(Execute((long)onlyCommands.REDO));
 
-            Assert.True(Execute(CmdId.kundoSubcommandMark));
-            Assert.True(Execute(CmdId.kUndoingIn));
-            Assert.True(Execute(CmdId.kRedoIn));
+            Assert.True(Execute((long)onlyCommands.MARK));
+            Assert.True(Execute((long)onlyCommands.UNDO));
+            Assert.True(Execute((long)onlyCommands.REDO));
             Assert.Equal(new[] { "UndoManager.Mark", "UndoManager.Undo", "PropertyGridControl.Refresh", "UndoManager.Redo", "PropertyGridControl.Refresh" }, TakeLog());
 
-            Assert.True(Execute(CmdId.kundoSubcommandBack));
-            Assert.False(Execute(CmdId.kUndoingIn));
+            Assert.True(Execute((long)onlyCommands.BACK));
+            Assert.False(Execute((long)onlyCommands.UNDO));
         }
     }
 }
