@@ -54,6 +54,7 @@ namespace Syrofen.Idaho.AutoCAD.Tests
         {
             OpenProject("named.wtg");
             string saveAs = ProjectPath("saved.wtg");
+            File.Delete(saveAs);
             Assert.Equal(new[] { "Save As [Cancel, Save, Water Product Projects (*.wtg), named, Help]" },
                 ModalBoxes.Answer(DialogResult.OK, () => Assert.True(Manager.SaveAs()), saveAs));
             Assert.Equal(new[] { "SaveAsProject " + saveAs + " True" }, TakeLog());
