@@ -56,7 +56,6 @@ namespace Syrofen.Drawing
         {
             CallLog.Write("UndoManager.Mark");
             undoSteps++;
-            redoSteps = 0;
         }
 
         public void Undo()
@@ -186,20 +185,11 @@ namespace Syrofen.Drawing.Control.Application
 
 namespace Syrofen.Drawing.Control
 {
-    public class CreatePrototypeEventArgs : EventArgs
+    public class CreatePrototypeEventArgs : Syrofen.Mapping.ElementIdentifier
     {
         public CreatePrototypeEventArgs(int elementTypeId, int elementId)
+            : base(elementTypeId, elementId)
         {
-            ElementTypeId = elementTypeId;
-            ElementId = elementId;
-        }
-
-        public int ElementTypeId { get; private set; }
-        public int ElementId { get; private set; }
-
-        public override string ToString()
-        {
-            return ElementTypeId + "," + ElementId;
         }
     }
 }

@@ -493,20 +493,11 @@ namespace Syrofen.WaterProduct.Windows.Forms
         }
     }
 
-    public class PropertyGridEditorModel
+    public class PropertyGridEditorModel : Syrofen.Mapping.ElementIdentifier
     {
         public PropertyGridEditorModel(int elementTypeId, int elementId)
+            : base(elementTypeId, elementId)
         {
-            ElementTypeId = elementTypeId;
-            ElementId = elementId;
-        }
-
-        public int ElementTypeId { get; private set; }
-        public int ElementId { get; private set; }
-
-        public override string ToString()
-        {
-            return "element " + ElementTypeId + "," + ElementId;
         }
     }
 }
