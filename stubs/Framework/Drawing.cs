@@ -28,12 +28,10 @@ namespace Syrofen.Drawing
         {
             Image = image;
             FilePath = filePath;
-            IsTemporary = isTemporary;
         }
 
         public Metafile Image { get; private set; }
         public string FilePath { get; private set; }
-        public bool IsTemporary { get; private set; }
     }
 
     /// <summary>

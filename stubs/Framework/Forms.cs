@@ -89,10 +89,7 @@ namespace Syrofen.Framework.Windows.Forms.Forms
 
         public ProgressIndicatorForm(bool showCancel, object ownerWindow)
         {
-            OwnerWindow = ownerWindow;
         }
-
-        public object OwnerWindow { get; private set; }
     }
 }
 
@@ -165,11 +162,8 @@ namespace Syrofen.Framework.Windows.Forms
     {
         public BatchRunEditorForm(BatchRunEditorFormModel model)
         {
-            Model = model;
             Text = "Batch Run: scenario " + model.ScenarioId;
         }
-
-        public BatchRunEditorFormModel Model { get; private set; }
     }
 }
 
