@@ -195,10 +195,10 @@ namespace Syrofen.Idaho.AutoCAD.Host
                     CallLog.SetResult(words[1], Value(words[2]));
                     return null;
                 case "field":
-                    ((DomainDataSet)((IDomainProject)ParentFormModel.CurrentProject).DomainDataSet).FieldManager[words[1]].SetValue(int.Parse(words[2]), Value(string.Join(" ", words.Skip(3))));
+                    CurrentDataSet.FieldManager[words[1]].SetValue(int.Parse(words[2]), Value(string.Join(" ", words.Skip(3))));
                     return null;
                 case "hidden":
-                    ((DomainDataSet)((IDomainProject)ParentFormModel.CurrentProject).DomainDataSet).HiddenSubSchemas.Add(new DomainDataSetType(rest));
+                    CurrentDataSet.HiddenSubSchemas.Add(new DomainDataSetType(rest));
                     return null;
                 default:
                     throw new ArgumentException("unknown line: " + line);
@@ -264,6 +264,11 @@ namespace Syrofen.Idaho.AutoCAD.Host
                 default:
                     throw new ArgumentException("unknown event: " + applicationEvent);
             }
+        }
+
+        private DomainDataSet CurrentDataSet
+        {
+            get { return (DomainDataSet)((IDomainProject)ParentFormModel.CurrentProject).DomainDataSet; }
         }
 
         private IProject OpenProject(string path)
