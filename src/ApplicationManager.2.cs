@@ -86,7 +86,7 @@ namespace Syrofen.Idaho.AutoCAD
                     break;
                 case (int)commands.COMMIT:
                     GraphicalUndoManager graphicalUndoManager5 = (GraphicalUndoManager)ProductParentFormModel.CurrentUndoManager;
-                    graphicalUndoManager5.Back();
+                    graphicalUndoManager5.Commit();
                     break;
                 case (int)onlyCommands.ABOUT:
                     m_ProductParentFormUIModel.ExecuteCommand(Syrofen.Framework.Application.CommandType.AboutInformation);
@@ -180,7 +180,9 @@ namespace Syrofen.Idaho.AutoCAD
                             return false;
                     }
                     catch
-                    {}
+                    {
+                        return false;
+                    }
                     break;
 
                 case (int)onlyCommands.UNIT_INCH_HOUR_DOLLAR_FEET:

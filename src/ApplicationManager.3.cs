@@ -180,6 +180,7 @@ namespace Syrofen.Idaho.AutoCAD
             {
                 // Cancel leaves inputFileName empty, never null.
                 inputFileName = String.Empty;
+                dlg.Dispose();
                 return false;   // Cancel
             }
         }
@@ -603,7 +604,7 @@ namespace Syrofen.Idaho.AutoCAD
 
             // Any failure to build an editor model leaves the grid empty rather than showing the
             // previously selected element.
-            if (!SelectEditorModel((int)elementTypeID, id))
+            if (!SelectEditorModel((int)elementTypeID, id) && PropertyGridControl != null)
             {
                 PropertyGridControl.ElementEditorModel = null;
             }

@@ -226,8 +226,10 @@ namespace Syrofen.Idaho.AutoCAD
 			if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
 			{
 				SaveAsProject(saveFileDialog.FileName, true);
+				saveFileDialog.Dispose();
 				return true;
 			}
+			saveFileDialog.Dispose();
 			return false;
 		}
 

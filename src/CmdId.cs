@@ -1046,7 +1046,11 @@ namespace Syrofen.Idaho.AutoCAD
         kMainScore,
         kAirFlowCurve,
         kPipeBreak,
-        kPipeBreakGroup,
+        /// <summary>
+        /// Pinned to 6165, after kIsPressureEngine, so that it and the two GIS ID ids below stay
+        /// clear of kShowInactive, kRestoreInactive and kUpdateContours.
+        /// </summary>
+        kPipeBreakGroup = 6165,
 
         kGISIDControlCenter,
         kGISIDControlCenterForDeletedElements,
@@ -1062,10 +1066,9 @@ namespace Syrofen.Idaho.AutoCAD
         kFlexTables,
         kScenarioSummary,
         /// <summary>
-        /// Pinned to 5006, which duplicates kAnimationPalette (5002 + 4). kElementTable then resets
-        /// the count to 7007.
+        /// Pinned to 7006, the value after kScenarioSummary; kElementTable follows at 7007.
         /// </summary>
-        kProjectInventory = 5006,
+        kProjectInventory = 7006,
         kElementTable = 7007,
         kExecutiveSummary,
         kDetailedSummary,

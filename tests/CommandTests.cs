@@ -85,7 +85,7 @@ namespace Syrofen.Idaho.AutoCAD.Tests
         }
 
         [Fact]
-        public void ConvertReloadsAndSynchronisesAndReportsAFailedSynchronisation()
+        public void ConvertAndSaveReportAFailure()
         {
             OpenProject("convert.wtg");
             Assert.True(Execute((long)commands.CONVERT));
@@ -93,6 +93,9 @@ namespace Syrofen.Idaho.AutoCAD.Tests
 
             CallLog.SetResult("SynchronizeDrawingAction", false);
             Assert.False(Execute((long)commands.CONVERT));
+
+            CallLog.SetResult("ProductConvertProjectToLatestVersion", new System.IO.IOException("The project file is read-only."));
+            Assert.False(Execute((long)commands.SAVE));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using Syrofen.Framework.Support;
 using Syrofen.Idaho.ComClient;
+using Syrofen.Water.ComClient;
 using Xunit;
 
 namespace Syrofen.Idaho.AutoCAD.Tests
@@ -40,6 +41,10 @@ namespace Syrofen.Idaho.AutoCAD.Tests
 
             Assert.True(Execute((long)onlyCommands.BACK));
             Assert.False(Execute((long)onlyCommands.UNDO));
+
+            Assert.True(Execute((long)onlyCommands.MARK));
+            Assert.True(Execute((long)commands.COMMIT));
+            Assert.True(Execute((long)onlyCommands.UNDO));
         }
     }
 }

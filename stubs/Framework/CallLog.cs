@@ -1,6 +1,6 @@
 // Stand-in for the work the modelling application would do: every member that stands for such
 // work writes one line with its name and arguments here, and returns the result a test has set
-// for that name, or true.
+// for that name (throwing it if it is an exception), or true.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,7 +26,8 @@ namespace Syrofen.Framework.Application
         }
 
         /// <summary>
-        /// Sets what the command, action or call of that name returns from now on.
+        /// Sets what the command, action or call of that name returns from now on; an exception
+        /// is thrown instead.
         /// </summary>
         public static void SetResult(string name, object result)
         {
@@ -42,7 +43,11 @@ namespace Syrofen.Framework.Application
         public static object Result(string name)
         {
             object result;
-            return results.TryGetValue(name, out result) ? result : true;
+            if (!results.TryGetValue(name, out result))
+                return true;
+            if (result is Exception)
+                throw (Exception)result;
+            return result;
         }
 
         public static void Write(string name, params object[] args)

@@ -76,6 +76,14 @@ namespace Syrofen.Drawing
             if (undoSteps > 0)
                 undoSteps--;
         }
+
+        /// <summary>
+        /// Keeps the changes made since the mark; they stay one undoable step.
+        /// </summary>
+        public void Commit()
+        {
+            CallLog.Write("UndoManager.Commit");
+        }
     }
 }
 
