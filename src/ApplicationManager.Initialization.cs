@@ -420,12 +420,12 @@ namespace Syrofen
 
                 private void InitilizeCONNECTClientVisually() 
                 {
-                    this.FrameworkUIEvents.OnNotifyUI(11);
+                    this.FrameworkUIEvents.OnNotifyUI((int)NotifyUICmdId.CONNECTClientRefresh);
                 }
 
                 private void RefreshTrackChangesVisually()
                 {
-                    this.FrameworkUIEvents.OnNotifyUI(12);
+                    this.FrameworkUIEvents.OnNotifyUI((int)NotifyUICmdId.TrackChangesRefresh);
                 }
                 
                 #endregion

@@ -1255,7 +1255,7 @@ namespace Syrofen.Idaho.AutoCAD
         FlushUndo,
         CreateMetafileForReportView,
         CONNECTClientRefresh,
-        TackChangesRefresh,
+        TrackChangesRefresh,
     }
 
     public enum UserControlProxy

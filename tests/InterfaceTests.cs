@@ -80,7 +80,7 @@ namespace Syrofen.Idaho.AutoCAD.Tests
             ParentFormModel.ApplicationEventChannel.NotifyApplicationChanged(ApplicationChangeType.NewCompleted);
             ParentFormModel.ApplicationEventChannel.NotifyApplicationChanged(ApplicationChangeType.AnimationCreated);
             ParentFormModel.ProjectEventChannel.NotifyProjectChanged();
-            Assert.Equal(new[] { "ShowDockingWindow FireFlowManagerDockingManager", "ShowDockingWindow DefaultPropertyGridDockingManager", "ShowDockingWindow DefaultUserNotificationDockingManager", "OnNotifyUI CONNECTClientRefresh", "OnNotifyUI 13", "OnNotifyUI CONNECTClientRefresh", "OnNotifyUI TackChangesRefresh" }, Host.Events.Calls);
+            Assert.Equal(new[] { "ShowDockingWindow FireFlowManagerDockingManager", "ShowDockingWindow DefaultPropertyGridDockingManager", "ShowDockingWindow DefaultUserNotificationDockingManager", "OnNotifyUI CONNECTClientRefresh", "OnNotifyUI 13", "OnNotifyUI CONNECTClientRefresh", "OnNotifyUI TrackChangesRefresh" }, Host.Events.Calls);
 
             ParentFormModel.ScenarioEventChannel.NotifyScenarioChanged(ScenarioChangeType.ScenarioActiveChanged);
             Assert.Equal(new[] { "PostMessage " + Host.Window.Handle + " 0 0 0" }, TakeLog());
