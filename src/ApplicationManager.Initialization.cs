@@ -418,7 +418,7 @@ namespace Syrofen
 
                 #region Initialize CONNECT Client and Track Changes Visually
 
-                private void InitilizeCONNECTClientVisually() 
+                private void InitializeCONNECTClientVisually() 
                 {
                     this.FrameworkUIEvents.OnNotifyUI((int)NotifyUICmdId.CONNECTClientRefresh);
                 }

@@ -708,16 +708,16 @@ namespace Syrofen.Idaho.AutoCAD
                 case ApplicationChangeType.NewCompleted :
                 case ApplicationChangeType.OpenedCompleted :
                 case ApplicationChangeType.Saved :
-                    InitilizeCONNECTClientVisually();
+                    InitializeCONNECTClientVisually();
                     break;
 
                 case ApplicationChangeType.ConduitClientOpenCompleted :
-                    InitilizeCONNECTClientVisually();
+                    InitializeCONNECTClientVisually();
                     break;
 
                 case ApplicationChangeType.ConduitClientClosed :
                 case ApplicationChangeType.ConduitClientClosedCompleted :
-                    InitilizeCONNECTClientVisually();
+                    InitializeCONNECTClientVisually();
                     break;
 
                 default:
@@ -735,7 +735,7 @@ namespace Syrofen.Idaho.AutoCAD
 
         private void ProjectEventChannel_ProjectChanged(object aobject, ProjectEventArgs apea)
         {
-            InitilizeCONNECTClientVisually();
+            InitializeCONNECTClientVisually();
             RefreshTrackChangesVisually();
         }
 
