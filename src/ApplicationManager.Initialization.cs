@@ -289,7 +289,7 @@ namespace Syrofen
                                 // The bool result of the import is not checked here. A failed
                                 // import still continues to the post-switch steps, which may then
                                 // throw and be turned into false by the catch.
-                                ImportDataBase(inputFileName, true);
+                                ImportDatabase(inputFileName, true);
                                 break;
                             case ".wtg":
                             case ".stc":
@@ -325,7 +325,7 @@ namespace Syrofen
                                 aProps.NominalProjectPath = inputFileName;
 
                                 ProductApplicationModel.ProjectManager.OpenProject(aProps);
-                                // Marking the opened project untitled matters for ImportDataBase.
+                                // Marking the opened project untitled matters for ImportDatabase.
                                 // That method closes the current project before importing only
                                 // when it is untitled and its path differs from the input file.
                                 ProductApplicationModel.ProjectManager.CurrentProject.IsUntitled = true;
@@ -380,7 +380,7 @@ namespace Syrofen
                     return true;
                 }
 
-                private bool ImportDataBase(string fileName, bool isLocal)
+                private bool ImportDatabase(string fileName, bool isLocal)
                 {
                     bool bOk = false;
                     try

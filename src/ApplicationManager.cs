@@ -634,7 +634,7 @@ namespace Syrofen.Idaho.AutoCAD
 		}
 		public bool ImportDatabase(string aFilename)
 		{
-			return ImportDataBase(aFilename, true);
+			return ImportDatabase(aFilename, true);
 		}
     }
 
