@@ -299,7 +299,7 @@ namespace Syrofen
                             case ".ppc":
                             case ".ppk":
                             case ".stsw":
-                                ((Syrofen.Framework.Application.IApplicationModel)m_ProductParentFormUIModel.ApplicationModel).LicensedFeatureSet.FeatureTrackingMark(Syrofen.Framework.Application.FeatureTrackingGUIDs.FileImportDatabase);
+                                m_ProductParentFormUIModel.ApplicationModel.LicensedFeatureSet.FeatureTrackingMark(Syrofen.Framework.Application.FeatureTrackingGUIDs.FileImportDatabase);
                                 
                                 // The already-open check runs before the current project is
                                 // closed. A duplicate request therefore shows the warning and
@@ -340,7 +340,7 @@ namespace Syrofen
                             case ".hif":
                             case ".stm":
                             case ".swr":
-                                ((Syrofen.Framework.Application.IApplicationModel)m_ProductParentFormUIModel.ApplicationModel).LicensedFeatureSet.FeatureTrackingMark(Syrofen.Framework.Application.FeatureTrackingGUIDs.FileImportDatabase);
+                                m_ProductParentFormUIModel.ApplicationModel.LicensedFeatureSet.FeatureTrackingMark(Syrofen.Framework.Application.FeatureTrackingGUIDs.FileImportDatabase);
                                 // On a failed open the method returns false at once and skips the
                                 // decoration and hidden-schema steps. The feature-tracking mark
                                 // above has already been recorded by then.
@@ -440,26 +440,22 @@ namespace Syrofen
                     
                     // The owner window handle and this instance, as the message handler, are
                     // passed to the associate action.
-                    bool bResult = this.ApplicationModel.GetActionFactory<ActionFactory>().GetAssociateProjectAction(true, window.Handle, this).Execute();
-                    return bResult;
+                    return this.ApplicationModel.GetActionFactory<ActionFactory>().GetAssociateProjectAction(true, window.Handle, this).Execute();
                 }
 
                 private bool ExecuteCONNECTDisassociateProject()
                 {
-                    bool bResult = this.ApplicationModel.GetActionFactory<ActionFactory>().GetDisassociateProjectAction().Execute();
-                    return bResult;
+                    return this.ApplicationModel.GetActionFactory<ActionFactory>().GetDisassociateProjectAction().Execute();
                 }
 
                 private bool ExecuteCONNECTPersonalPortal()
                 {
-                    bool bResult = this.ApplicationModel.GetActionFactory<ActionFactory>().GetOpenPersonalPortalAction(this.MessageHandler).Execute();
-                    return bResult;
+                    return this.ApplicationModel.GetActionFactory<ActionFactory>().GetOpenPersonalPortalAction(this.MessageHandler).Execute();
                 }
 
                 private bool ExecuteCONNECTProjectPortal()
                 {
-                    bool bResult = this.ApplicationModel.GetActionFactory<ActionFactory>().GetOpenProjectPortalAction(this.MessageHandler).Execute();
-                    return bResult;
+                    return this.ApplicationModel.GetActionFactory<ActionFactory>().GetOpenProjectPortalAction(this.MessageHandler).Execute();
                 }
 
                 private bool ExecuteCONNECTSignIn()
@@ -483,34 +479,29 @@ namespace Syrofen
 
                 private bool ExecuteCONNECTProjectOptions()
                 {
-                    ((Syrofen.Framework.Application.IApplicationModel)m_ProductParentFormUIModel.ApplicationModel).GetActionFactory<Syrofen.Framework.Windows.Forms.Support.Actions.UIActionFactory>().GetOpenCONNECTProjectOptionsAction().Execute();
+                    m_ProductParentFormUIModel.ApplicationModel.GetActionFactory<Syrofen.Framework.Windows.Forms.Support.Actions.UIActionFactory>().GetOpenCONNECTProjectOptionsAction().Execute();
                     // The action's own result is discarded, so this always reports true.
                     return true;
                 }
 
                 private bool ExecuteTrackChangesView()
                 {
-                    bool bResult = ((Syrofen.Framework.Application.IApplicationModel)m_ProductParentFormUIModel.ApplicationModel).GetActionFactory<Syrofen.Drawing.Control.Support.Actions.GraphicalActionFactory>().GetOpenChangeLogAction().Execute();
-                    return bResult;
+                    return m_ProductParentFormUIModel.ApplicationModel.GetActionFactory<Syrofen.Drawing.Control.Support.Actions.GraphicalActionFactory>().GetOpenChangeLogAction().Execute();
                 }
 
                 private bool ExecuteTrackChanges()
                 {
-                    bool bResult = ((Syrofen.Framework.Application.IApplicationModel)m_ProductParentFormUIModel.ApplicationModel).GetActionFactory<Syrofen.Drawing.Control.Support.Actions.GraphicalActionFactory>().GetTrackChangesAction(true).Execute();
-                    return bResult;
+                    return m_ProductParentFormUIModel.ApplicationModel.GetActionFactory<Syrofen.Drawing.Control.Support.Actions.GraphicalActionFactory>().GetTrackChangesAction(true).Execute();
                 }
 
                 private bool ExecuteTrackChangesLock()
                 {
-                    bool bResult = ((Syrofen.Framework.Application.IApplicationModel)m_ProductParentFormUIModel.ApplicationModel).GetActionFactory<Syrofen.Drawing.Control.Support.Actions.GraphicalActionFactory>().GetOpenTrackChangesPasswordAction().Execute();
-                    return bResult;
+                    return m_ProductParentFormUIModel.ApplicationModel.GetActionFactory<Syrofen.Drawing.Control.Support.Actions.GraphicalActionFactory>().GetOpenTrackChangesPasswordAction().Execute();
                 }
 
                 private bool ExecuteTrackChangesOptions()
                 {
-                    bool bResult = ((Syrofen.Framework.Application.IApplicationModel)m_ProductParentFormUIModel.ApplicationModel).GetActionFactory<Syrofen.Drawing.Control.Support.Actions.GraphicalActionFactory>().GetDefaultChangeTrackingAction(false).Execute();
-
-                    return bResult;
+                    return m_ProductParentFormUIModel.ApplicationModel.GetActionFactory<Syrofen.Drawing.Control.Support.Actions.GraphicalActionFactory>().GetDefaultChangeTrackingAction(false).Execute();
                 }
                 #endregion
             }
