@@ -155,8 +155,8 @@ namespace Syrofen.Idaho.AutoCAD
 
 			// The project is read back from the parent form model rather than from the returned
 			// value, so the open is expected to have made it the current project.
-			WaterProductProject pwv8iProject = (WaterProductProject)ProductParentFormModel.CurrentProject;
-			IDomainDataSet dataSet = pwv8iProject.DomainDataSet;
+			WaterProductProject currentProject = (WaterProductProject)ProductParentFormModel.CurrentProject;
+			IDomainDataSet dataSet = currentProject.DomainDataSet;
 			IDomainDataSetType domainDataSetType = dataSet.DomainDataSetType();
 			if (domainDataSetType.ModelingElementType(ModelingElementType.Pipe).ModelingElementFieldTypeExists("HMIGemsID", FieldKind.Modifiable))
 			{
@@ -212,15 +212,12 @@ namespace Syrofen.Idaho.AutoCAD
        
 		public void NewUntitledProject()
 		{
-			ProjectProperties projectProperties = ProjectProperties.Default;
-			ProductParentFormModel.NewUntitledProject(projectProperties);
+			ProductParentFormModel.NewUntitledProject(ProjectProperties.Default);
 		}
 
 		public bool SaveAs()
 		{
-			IProject pwv8iProject = ProductParentFormModel.CurrentProject;
-
-			SaveFileDialog saveFileDialog = NewSaveFileDialog(pwv8iProject);
+			SaveFileDialog saveFileDialog = NewSaveFileDialog(ProductParentFormModel.CurrentProject);
 			// The dialog is owned by this object as an IWin32Window, so it stays modal over the
 			// host window.
 			if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
@@ -235,21 +232,21 @@ namespace Syrofen.Idaho.AutoCAD
 
 		protected virtual SaveFileDialog NewSaveFileDialog(IProject aiproject)
 		{
-			SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+			SaveFileDialog saveFileDialog = new SaveFileDialog();
 
-			saveFileDialog1.AddExtension = true;
-			saveFileDialog1.CheckFileExists = false;
-			saveFileDialog1.CheckPathExists = false;
-			saveFileDialog1.DefaultExt = aiproject.LeadFileExtension;
-			saveFileDialog1.Filter = FileFilter(aiproject.LeadFileExtension);
-			saveFileDialog1.OverwritePrompt = true;
-			saveFileDialog1.ShowHelp = false;
-			saveFileDialog1.Title = GetText("SaveAs");
+			saveFileDialog.AddExtension = true;
+			saveFileDialog.CheckFileExists = false;
+			saveFileDialog.CheckPathExists = false;
+			saveFileDialog.DefaultExt = aiproject.LeadFileExtension;
+			saveFileDialog.Filter = FileFilter(aiproject.LeadFileExtension);
+			saveFileDialog.OverwritePrompt = true;
+			saveFileDialog.ShowHelp = false;
+			saveFileDialog.Title = GetText("SaveAs");
 			// The save dialog starts with the project label as the file name and the project path
 			// as the folder.
-			saveFileDialog1.FileName = ((ILabeled) aiproject).Label;
-			saveFileDialog1.InitialDirectory = aiproject.FullPath;
-			return saveFileDialog1;
+			saveFileDialog.FileName = ((ILabeled) aiproject).Label;
+			saveFileDialog.InitialDirectory = aiproject.FullPath;
+			return saveFileDialog;
 		}
 
 		protected string FileFilter(string asExtensionNoPeriod)
@@ -261,18 +258,18 @@ namespace Syrofen.Idaho.AutoCAD
 
 		public bool OpenProjectDialog(out string aProjPath)
 		{
-            OpenFileDialog saveFileDialog = NewOpenFileDialog();
+            OpenFileDialog openFileDialog = NewOpenFileDialog();
 			
-			if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
+			if (openFileDialog.ShowDialog(this) == DialogResult.OK)
 			{
-                aProjPath = saveFileDialog.FileName;
+                aProjPath = openFileDialog.FileName;
                 // The dialog is disposed on both the OK and the cancel path. On cancel, aProjPath
                 // is an empty string.
-                saveFileDialog.Dispose();
+                openFileDialog.Dispose();
 				return true;
 			}
 
-            saveFileDialog.Dispose();
+            openFileDialog.Dispose();
 			aProjPath = "";
 			return false;
 		}
@@ -380,9 +377,7 @@ namespace Syrofen.Idaho.AutoCAD
 					ProductParentFormModel.OpenProject(projectProperties);
 					return true;
 				}
-				{
-					return false;
-				}
+				return false;
 			}
 
 			
@@ -527,13 +522,11 @@ namespace Syrofen.Idaho.AutoCAD
 					break;
 
 				case (long) ComCommand.OpenProfile:
-					ElementIdentifier element1 = new ElementIdentifier(elementTypeId, elementId);
-					m_ProductParentFormUIModel.ExecuteCommand(CommandType.OpenProfile, element1);
+					m_ProductParentFormUIModel.ExecuteCommand(CommandType.OpenProfile, new ElementIdentifier(elementTypeId, elementId));
 					break;
 
 				case (long) ComCommand.LocateElement:
-					ElementIdentifier element2 = new ElementIdentifier(elementTypeId, elementId);
-					m_ProductParentFormUIModel.ExecuteCommand(CommandType.LocateElement, element2);
+					m_ProductParentFormUIModel.ExecuteCommand(CommandType.LocateElement, new ElementIdentifier(elementTypeId, elementId));
 					break;
 
 				case (long) ComCommand.Tag:
@@ -548,35 +541,35 @@ namespace Syrofen.Idaho.AutoCAD
 
 				case (long) ComCommand.ReverseStartStopNodes:
 
-					IDomainProject domainProject1 = (IDomainProject) ProductApplicationModel.ProjectManager.CurrentProject;
-					IDomainDataSet domainDataSet = domainProject1.DomainDataSet;
-					IDomainElementManager idomainelem = domainDataSet.DomainElementManager("IdahoPipe");
+					IDomainProject domainProject = (IDomainProject) ProductApplicationModel.ProjectManager.CurrentProject;
+					IDomainDataSet domainDataSet = domainProject.DomainDataSet;
+					IDomainElementManager pipeElementManager = domainDataSet.DomainElementManager("IdahoPipe");
 					
-					Syrofen.Support.Support.IField startnodeField = idomainelem.DomainElementField("HMITopologyStartNodeID", "HMIDataSetTopology");
-					Syrofen.Support.Support.IField stopnodeField = idomainelem.DomainElementField("HMITopologyStopNodeID", "HMIDataSetTopology");
+					Syrofen.Support.Support.IField startnodeField = pipeElementManager.DomainElementField("HMITopologyStartNodeID", "HMIDataSetTopology");
+					Syrofen.Support.Support.IField stopnodeField = pipeElementManager.DomainElementField("HMITopologyStopNodeID", "HMIDataSetTopology");
 					object startnode = startnodeField.GetValue(elementId);
 					object stopnode = stopnodeField.GetValue(elementId);
 
 					// A missing or non-int node id becomes 0. Zero is treated as absent, and the
 					// reversal is refused.
-					int id1 = (startnode is int) ? (int) startnode : 0;
-					int id2 = (stopnode  is int) ? (int) stopnode  : 0;
+					int startNodeId = (startnode is int) ? (int) startnode : 0;
+					int stopNodeId = (stopnode  is int) ? (int) stopnode  : 0;
 
-					if (id1 == 0 || id2 == 0)
+					if (startNodeId == 0 || stopNodeId == 0)
 					{
 						return false;
 					}
 					// Each end node's type is looked up separately, because the start and stop
 					// nodes can be of different element types.
-					int domaintypeId = domainDataSet.DomainElementTypeID(id1);		
-					int domainstoptypeID = domainDataSet.DomainElementTypeID(id2);
+					int startNodeTypeId = domainDataSet.DomainElementTypeID(startNodeId);		
+					int stopNodeTypeId = domainDataSet.DomainElementTypeID(stopNodeId);
                     
-                    ElementIdentifier newstartElementId = new ElementIdentifier(domaintypeId, id1);
-					ElementIdentifier newstopElementId = new ElementIdentifier(domainstoptypeID, id2);
+                    ElementIdentifier newstartElementId = new ElementIdentifier(startNodeTypeId, startNodeId);
+					ElementIdentifier newstopElementId = new ElementIdentifier(stopNodeTypeId, stopNodeId);
 					// Reuses the variable declared in the GenerateReport case. C# switch sections
 					// share one scope, so it is assigned here, not declared again.
 					element = new ElementIdentifier(elementTypeId, elementId);
-					ProductParentFormModel.LayoutController.DomainManager.ReverseStartStopNodes(element, newstartElementId, newstopElementId, (ILabeledElementDomainProject) domainProject1);
+					ProductParentFormModel.LayoutController.DomainManager.ReverseStartStopNodes(element, newstartElementId, newstopElementId, (ILabeledElementDomainProject) domainProject);
 					break;
 
 				case (long) ComCommand.Inspector:
