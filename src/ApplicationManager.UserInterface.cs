@@ -43,90 +43,90 @@ namespace Syrofen.Idaho.AutoCAD
     {
         public void ActivateUserControlProxy(int proxyIndex)
         {
-            // Indices 9, 16 and 24–29 are known and deliberately do nothing, and unknown indices
-            // also return quietly. Each proxy is cast directly, so a proxy of another type throws
-            // InvalidCastException.
-            switch (proxyIndex)
+            // BackgroundLayers, AerialView and PondMaker to RssFeeds are known and deliberately do
+            // nothing, and unknown indices also return quietly. Each proxy is cast directly, so a
+            // proxy of another type throws InvalidCastException.
+            switch ((UserControlProxy)proxyIndex)
             {
                 default: 
                     return;
-                case 0: 
+                case UserControlProxy.Scenario: 
                     ((SyrofenDockingUserControlProxy)this.scenariomanagerProxy).OnProxyActivated();
                     return;
-                case 1: 
+                case UserControlProxy.Alternative: 
                     ((SyrofenDockingUserControlProxy)this.alternativemanagerProxy).OnProxyActivated();
                     return;
-                case 2: 
+                case UserControlProxy.CalculationOptions: 
                     ((SyrofenDockingUserControlProxy)this.calculationoptionsmanagerProxy).OnProxyActivated();
                     return;
-                case 14: 
+                case UserControlProxy.AnimationControl: 
                     ((SyrofenDockingUserControlProxy)this.scenarioanimationsmanagerProxy).OnProxyActivated();
                     return;
-                case 21: 
+                case UserControlProxy.FireFlowNavigator: 
                     ((SyrofenDockingUserControlProxy)this.fireFlowControlProxy).OnProxyActivated();
                     return;
-                case 23: 
+                case UserControlProxy.FlushingNavigator: 
                     ((SyrofenDockingUserControlProxy)this.flushingControlProxy).OnProxyActivated();
                     return;
-                case 8: 
+                case UserControlProxy.ElementSymbology: 
                     ((SyrofenDockingUserControlProxy)this.elementThemeUserControlProxy).OnProxyActivated();
                     return;
-                case 11: 
+                case UserControlProxy.FlexTables: 
                     ((SyrofenDockingUserControlProxy)this.flexTableManagerUserControlProxy).OnProxyActivated();
                     return;
-                case 12: 
+                case UserControlProxy.Graphs: 
                     ((SyrofenDockingUserControlProxy)this.graphListViewUserControlProxy).OnProxyActivated();
                     return;
-                case 30: 
+                case UserControlProxy.QuickGraph: 
                     ((SyrofenDockingUserControlProxy)this.quickGraphViewUserControlProxy).OnProxyActivated();
                     return;
-                case 13: 
+                case UserControlProxy.Profiles: 
                     ((SyrofenDockingUserControlProxy)this.profilemanagerProxy).OnProxyActivated();
                     return;
-                case 20: 
+                case UserControlProxy.Contour: 
                     ((SyrofenDockingUserControlProxy)this.contourUserControlProxy).OnProxyActivated();
                     return;
-                case 3: 
+                case UserControlProxy.UserNotifications: 
                     ((SyrofenDockingUserControlProxy)this.userNotificationListViewControlProxy).OnProxyActivated();
                     return;
-                case 5: 
+                case UserControlProxy.DrawingNavigator: 
                     ((SyrofenDockingUserControlProxy)this.drawingNavigatorUserControlProxy).OnProxyActivated();
                     return;
-                case 4: 
+                case UserControlProxy.SelectionSets: 
                     ((SyrofenDockingUserControlProxy)this.selectionsetmanagerProxy).OnProxyActivated();
                     return;
-                case 7: 
+                case UserControlProxy.Queries: 
                     ((SyrofenDockingUserControlProxy)this.queryManagerViewUserControlProxy).OnProxyActivated();
                     return;
-                case 10: 
+                case UserControlProxy.Prototypes: 
                     ((SyrofenDockingUserControlProxy)this.prototypesManagerViewUserControlProxy).OnProxyActivated();
                     return;
-                case 15: 
+                case UserControlProxy.NamedViews: 
                     ((SyrofenDockingUserControlProxy)this.namedViewControlProxy).OnProxyActivated();
                     return;
-                case 17: 
+                case UserControlProxy.TotalizingFlowMeter: 
                     ((SyrofenDockingUserControlProxy)this.flowMeterUserControlProxy).OnProxyActivated();
                     return;
-                case 18: 
+                case UserControlProxy.HydrantFlowCurve: 
                     ((SyrofenDockingUserControlProxy)this.hydrantFlowUserControlProxy).OnProxyActivated();
                     return;
-                case 19: 
+                case UserControlProxy.SystemHeadCurve: 
                     ((SyrofenDockingUserControlProxy)this.systemHeadUserControlProxy).OnProxyActivated();
                     return;
-                case 22: 
+                case UserControlProxy.WorkspaceManager: 
                     ((SyrofenDockingUserControlProxy)this.customizationControlProxy).OnProxyActivated();
                     return;
-                case 6: 
+                case UserControlProxy.Properties: 
                     ((SyrofenDockingUserControlProxy)this.propertygridProxy).OnProxyActivated();
                     return;
-                case 9: 
-                case 16: 
-                case 24: 
-                case 25: 
-                case 26: 
-                case 27: 
-                case 28: 
-                case 29: 
+                case UserControlProxy.BackgroundLayers: 
+                case UserControlProxy.AerialView: 
+                case UserControlProxy.PondMaker: 
+                case UserControlProxy.ToolTipCustomization: 
+                case UserControlProxy.ViewAssociations: 
+                case UserControlProxy.CombinationPumpCurve: 
+                case UserControlProxy.ComputeCenter: 
+                case UserControlProxy.RssFeeds: 
                     return;
             }
         }
