@@ -190,20 +190,20 @@ namespace Syrofen.Idaho.AutoCAD
         {
             bool result = false;
 
-            string ldfproductstring = GetLastProductSaved((IGraphicalProject)ProductParentFormModel.CurrentProject);
-            string productstring = ((HmiProductBeta)ProductApplicationModel.ProjectManager.ApplicationModel.Description.HmiProduct).ToString();
+            string lastProductSaved = GetLastProductSaved((IGraphicalProject)ProductParentFormModel.CurrentProject);
+            string currentProduct = ((HmiProductBeta)ProductApplicationModel.ProjectManager.ApplicationModel.Description.HmiProduct).ToString();
 
             // CompareTo is culture-sensitive, so a match requires the stored product name and the
             // running product's ToString to compare as equal.
-            result = (ldfproductstring.CompareTo(productstring) == 0);
+            result = (lastProductSaved.CompareTo(currentProduct) == 0);
 
             if (!result)
             {
                 // An empty stored product uses the generic text key. Otherwise the key is the
                 // stored name plus "Product".
-                MessageBox.Show(TextManager.Current["OtherProductWarning", TextManager.Current[string.IsNullOrEmpty(ldfproductstring) ? "OtherOrOlderProductWarning" : ldfproductstring + "Product"]], TextManager.Current["OtherProductTitle"], MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(TextManager.Current["OtherProductWarning", TextManager.Current[string.IsNullOrEmpty(lastProductSaved) ? "OtherOrOlderProductWarning" : lastProductSaved + "Product"]], TextManager.Current["OtherProductTitle"], MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
-                ((GraphicalParentFormModelBase)this.ProductParentFormModel).LayoutController.SynchronizeWithDatabase((IGraphicalProject)this.ProductParentFormModel.CurrentProject, new ProgressIndicatorForm(false, (object)this.ProductApplicationModel.UserInterface.OwnerWindow), 0U);
+                this.ProductParentFormModel.LayoutController.SynchronizeWithDatabase((IGraphicalProject)this.ProductParentFormModel.CurrentProject, new ProgressIndicatorForm(false, this.ProductApplicationModel.UserInterface.OwnerWindow), 0U);
             }
 
             return result;
@@ -407,7 +407,7 @@ namespace Syrofen.Idaho.AutoCAD
             SizeF userSize = (SizeF)args[0];
             Graphics g = (Graphics)args[3];
 
-            ArrayList arrTypeList = new ArrayList();
+            ArrayList images = new ArrayList();
 
             // The bounds are written before the notification so that whoever handles it sees the
             // current window. If FrameworkUIEvents is null, the remaining fields of
@@ -426,15 +426,15 @@ namespace Syrofen.Idaho.AutoCAD
             string file = rectangularBoundArgs.FileNamePath + ".wmf";
 
             // Get values from the rectangular bounds arguments
-            double geographicUpperRight = rectangularBoundArgs.LowerLeft;
-            double geographicUpperTop = rectangularBoundArgs.LowerBottom;
-            double geographicLowerLeft = rectangularBoundArgs.UpperRight;
-            double geographicLowerBottom = rectangularBoundArgs.UpperTop;
+            double geographicLowerLeft = rectangularBoundArgs.LowerLeft;
+            double geographicLowerBottom = rectangularBoundArgs.LowerBottom;
+            double geographicUpperRight = rectangularBoundArgs.UpperRight;
+            double geographicUpperTop = rectangularBoundArgs.UpperTop;
 
-            double screenUpperRight = rectangularBoundArgs.ScreenViewMinX;
-            double screenUpperTop = rectangularBoundArgs.ScreenViewMinY;
-            double screenLowerLeft = rectangularBoundArgs.ScreenViewMaxX;
-            double screenLowerBottom = rectangularBoundArgs.ScreenViewMaxY;
+            double screenMinX = rectangularBoundArgs.ScreenViewMinX;
+            double screenMinY = rectangularBoundArgs.ScreenViewMinY;
+            double screenMaxX = rectangularBoundArgs.ScreenViewMaxX;
+            double screenMaxY = rectangularBoundArgs.ScreenViewMaxY;
 
             // Retrieve the original size of the metafile so we can set the neccesary properties and
             // resize the user's new metafile
@@ -448,21 +448,20 @@ namespace Syrofen.Idaho.AutoCAD
             double curLogicalHeight = curImageHeight / curHeader.DpiY;
 
             // convert the geographic bounding box into pixels so we can scale and translate the image as necessary
-            double screenGeographicLowerLeftX = scaleRange(geographicUpperRight, screenUpperRight, screenLowerLeft, 0f, curLogicalWidth);
+            double screenGeographicLowerLeftX = scaleRange(geographicLowerLeft, screenMinX, screenMaxX, 0f, curLogicalWidth);
             // The Y range is mapped in reverse, from minimum to curLogicalHeight and from maximum
             // to 0, because image Y grows downward. Example: with a view Y of 0..500 and a height
             // of 5 in, a value of 100 gives 4 in.
-            double screenGeographicLowerLeftY = scaleRange(geographicUpperTop, screenUpperTop, screenLowerBottom, curLogicalHeight, 0f);
+            double screenGeographicLowerLeftY = scaleRange(geographicLowerBottom, screenMinY, screenMaxY, curLogicalHeight, 0f);
 
-            double screenGeographicUpperRightX = scaleRange(geographicLowerLeft, screenUpperRight, screenLowerLeft, 0f, curLogicalWidth);
-            double screenGeographicUpperRightY = scaleRange(geographicLowerBottom, screenUpperTop, screenLowerBottom, curLogicalHeight, 0f);
+            double screenGeographicUpperRightX = scaleRange(geographicUpperRight, screenMinX, screenMaxX, 0f, curLogicalWidth);
+            double screenGeographicUpperRightY = scaleRange(geographicUpperTop, screenMinY, screenMaxY, curLogicalHeight, 0f);
 
             // Calculate the width and height of the bounding box
             double newWidth = Math.Abs(screenGeographicLowerLeftX - screenGeographicUpperRightX);
             double newHeight = Math.Abs(screenGeographicLowerLeftY - screenGeographicUpperRightY);
 
-            PointF reg = PointF.Empty;
-            RectangleF bounds = new RectangleF(reg, new SizeF(userSize.Width, userSize.Height));
+            RectangleF bounds = new RectangleF(PointF.Empty, userSize);
 
             // While the HDC is held, g must not be used for drawing. The finally block releases it
             // even when the Metafile constructor throws.
@@ -490,11 +489,11 @@ namespace Syrofen.Idaho.AutoCAD
             // grab the graphic context for this file
             Graphics dG = Graphics.FromImage(newFile);
 
-            RectangleF SourceBounds = new RectangleF(0f, 0f, userSize.Width, userSize.Height);
+            RectangleF pageBounds = new RectangleF(0f, 0f, userSize.Width, userSize.Height);
 
             // Because Y is flipped, the upper corner has the smaller image Y, so it becomes the
             // top of this rectangle.
-            RectangleF DestBounds = new RectangleF((float)screenGeographicLowerLeftX, (float)screenGeographicUpperRightY, (float)newWidth, (float)newHeight);
+            RectangleF cropBounds = new RectangleF((float)screenGeographicLowerLeftX, (float)screenGeographicUpperRightY, (float)newWidth, (float)newHeight);
 
             dG.PageUnit = GraphicsUnit.Inch;
 
@@ -502,11 +501,10 @@ namespace Syrofen.Idaho.AutoCAD
             float scaleWidthResolution = newMetafileHeader.DpiX / dG.DpiX;
             float scaleHeightResolution = newMetafileHeader.DpiY / dG.DpiY;
             dG.ScaleTransform(scaleWidthResolution, scaleHeightResolution);
-            // The argument names are the reverse of how they are used. DrawImage takes the
-            // destination rectangle first and the source second. So the DestBounds region of the
-            // exported image is cropped out and stretched to fill SourceBounds, which is the whole
-            // user page.
-            dG.DrawImage(curFile, SourceBounds, DestBounds, GraphicsUnit.Inch);
+            // DrawImage takes the destination rectangle first and the source second, so the
+            // cropBounds region of the exported image is cropped out and stretched to fill
+            // pageBounds, which is the whole user page.
+            dG.DrawImage(curFile, pageBounds, cropBounds, GraphicsUnit.Inch);
             dG.Flush();
 
             // dispose of the graphics context
@@ -520,10 +518,10 @@ namespace Syrofen.Idaho.AutoCAD
             // missing, the result is an empty array, never null.
             if (File.Exists(sTempPrintFilePath))
             {
-                arrTypeList.Add(new NetworkImage(newFile, sTempPrintFilePath, true));
+                images.Add(new NetworkImage(newFile, sTempPrintFilePath, true));
             }
 
-            return arrTypeList.ToArray(typeof(NetworkImage)) as NetworkImage[];
+            return images.ToArray(typeof(NetworkImage)) as NetworkImage[];
         }
 
         /// <summary>
@@ -604,7 +602,7 @@ namespace Syrofen.Idaho.AutoCAD
 
             // Any failure to build an editor model leaves the grid empty rather than showing the
             // previously selected element.
-            if (!SelectEditorModel((int)elementTypeID, id) && PropertyGridControl != null)
+            if (!SelectEditorModel(elementTypeID, id) && PropertyGridControl != null)
             {
                 PropertyGridControl.ElementEditorModel = null;
             }
@@ -617,10 +615,10 @@ namespace Syrofen.Idaho.AutoCAD
                     ((DomainProjectBase)ProductParentFormModel.CurrentProject).SelectedElementId = id;
                     ((DomainProjectBase)ProductParentFormModel.CurrentProject).SelectedElementTypeId = elementTypeID;
 
-                    HmIDCollection Ids = new HmIDCollection(1);
+                    HmIDCollection ids = new HmIDCollection(1);
 
-                    Ids.Add(id);
-                    SelectionSetItem selectionSetItem = new SelectionSetItem(elementTypeID, Ids);
+                    ids.Add(id);
+                    SelectionSetItem selectionSetItem = new SelectionSetItem(elementTypeID, ids);
 
                     selectionSetItems.Add(selectionSetItem);
                 }
@@ -628,7 +626,7 @@ namespace Syrofen.Idaho.AutoCAD
                 // This flag stops HandleDomainSelectionEventChannel_SelectionChanged from calling
                 // back into SelectElement when this notification echoes through the channel.
                 m_bBlockSelectElement = true;
-                (ProductParentFormModel).DomainSelectionEventChannel.NotifySelectionChanged(selectionSetItems);
+                ProductParentFormModel.DomainSelectionEventChannel.NotifySelectionChanged(selectionSetItems);
                 m_bBlockSelectElement = false;
             }
         }
