@@ -57,36 +57,32 @@ namespace Syrofen.Idaho.AutoCAD
                     break;
 
                 case (int)onlyCommands.REDO:
-                    GraphicalUndoManager graphicalUndoManager1 = (GraphicalUndoManager)ProductParentFormModel.CurrentUndoManager;
+                    graphicalUndoManager = (GraphicalUndoManager)ProductParentFormModel.CurrentUndoManager;
 
                     // When there is nothing to redo the command reports false and the property
                     // grid is left untouched.
-                    if (!graphicalUndoManager1.CanRedo())
+                    if (!graphicalUndoManager.CanRedo())
                     {
                         return false;
                     }
 
-                    graphicalUndoManager1.Redo();
+                    graphicalUndoManager.Redo();
                     // Redo can change the values of the selected elements, so the property grid is
                     // refreshed to show them.
                     PropertyGridUserControl.PropertyGridControl.Refresh();
                     break;
 
                 case (int)onlyCommands.MARK:
-                    GraphicalUndoManager graphicalUndoManager2 = (GraphicalUndoManager)ProductParentFormModel.CurrentUndoManager;
-                    graphicalUndoManager2.Mark();
+                    ((GraphicalUndoManager)ProductParentFormModel.CurrentUndoManager).Mark();
                     break;
                 case (int)onlyCommands.BACK:
-                    GraphicalUndoManager graphicalUndoManager3 = (GraphicalUndoManager)ProductParentFormModel.CurrentUndoManager;
-                    graphicalUndoManager3.Back();
+                    ((GraphicalUndoManager)ProductParentFormModel.CurrentUndoManager).Back();
                     break;
                 case (int)commands.BACK:
-                    GraphicalUndoManager graphicalUndoManager4 = (GraphicalUndoManager)ProductParentFormModel.CurrentUndoManager;
-                    graphicalUndoManager4.Back();
+                    ((GraphicalUndoManager)ProductParentFormModel.CurrentUndoManager).Back();
                     break;
                 case (int)commands.COMMIT:
-                    GraphicalUndoManager graphicalUndoManager5 = (GraphicalUndoManager)ProductParentFormModel.CurrentUndoManager;
-                    graphicalUndoManager5.Commit();
+                    ((GraphicalUndoManager)ProductParentFormModel.CurrentUndoManager).Commit();
                     break;
                 case (int)onlyCommands.ABOUT:
                     m_ProductParentFormUIModel.ExecuteCommand(Syrofen.Framework.Application.CommandType.AboutInformation);
