@@ -3,7 +3,6 @@ using System;
 using Syrofen.Drawing;
 using Syrofen.Framework.Application;
 using System.Windows.Forms;
-using SyrofenParentFormUIModelBase = Syrofen.Framework.Windows.Forms.Application.SyrofenParentFormUIModelBase;
 
 namespace Syrofen.Idaho.AutoCAD
 {
@@ -34,10 +33,9 @@ namespace Syrofen.Idaho.AutoCAD
             // This id is handled here and never reaches the base class.
             if( id == kCopyMetafile )
             {
-                // The UI model is cast to SyrofenParentFormUIModelBase and its result to bool, so
-                // a model of another type, or a result that is not a bool, throws an exception
+                // The result is cast to bool, so a result that is not a bool throws an exception
                 // instead of returning false.
-                handled = (bool)((SyrofenParentFormUIModelBase)m_ProductParentFormUIModel).ExecuteCommand( CommandType.CreateMetaFileFromDrawing, new GetMetafileFromBoundsCallback( CreateMetafileFromBounds ) );
+                handled = (bool)m_ProductParentFormUIModel.ExecuteCommand( CommandType.CreateMetaFileFromDrawing, new GetMetafileFromBoundsCallback( CreateMetafileFromBounds ) );
             }
             else
             {
